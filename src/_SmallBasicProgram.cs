@@ -38,12 +38,12 @@ internal sealed class _SmallBasicProgram
             Microsoft.SmallBasic.Library.TextWindow.WriteLine(ticker);
             // The physics step runs once every 60 passes (ticker 1 to 60), so the counter alone
             // sets the pace.
-            if ((ticker == tick))
+            if (ticker == tick)
             {
                 yspeed = yspeed + gravity;
                 // Caps fall speed at 5 px per step. Gravity adds 0.2, so the cap is reached after
                 // 25 steps from rest.
-                if ((yspeed > 5))
+                if (yspeed > 5)
                 {
                     yspeed = 5;
                 }
