@@ -29,7 +29,7 @@ internal sealed class _SmallBasicProgram
         map = Microsoft.SmallBasic.Library.File.GetFiles("C:\\Users\\sampleuser\\Desktop\\컴로 2-1");
         // Prints the third character of the first path returned.
         Microsoft.SmallBasic.Library.TextWindow.WriteLine(map[0][2]);
-        for (; ticker < tick; )
+        while (ticker < tick)
         {
             ticker = ticker + 1;
             mousex = Microsoft.SmallBasic.Library.Mouse.MouseX - Microsoft.SmallBasic.Library.GraphicsWindow.Left;
@@ -54,24 +54,24 @@ internal sealed class _SmallBasicProgram
                 Microsoft.SmallBasic.Library.Controls.Move(movieclip[2], movieclip[0], movieclip[1]);
                 // Clamping runs after Move, so a corrected position is only drawn on the next
                 // step. Landing below 700 also zeroes yspeed.
-                for (; movieclip[1] > 700; )
+                while (movieclip[1] > 700)
                 {
                     movieclip[1] = movieclip[1] - 0.2;
                     yspeed = 0;
                 }
-                for (; movieclip[0] < 0; )
+                while (movieclip[0] < 0)
                 {
                     movieclip[0] = movieclip[0] + 0.1;
                 }
-                for (; movieclip[1] < 0; )
+                while (movieclip[1] < 0)
                 {
                     movieclip[1] = movieclip[1] + 0.1;
                 }
-                for (; movieclip[0] > Microsoft.SmallBasic.Library.GraphicsWindow.Width; )
+                while (movieclip[0] > Microsoft.SmallBasic.Library.GraphicsWindow.Width)
                 {
                     movieclip[0] = movieclip[0] - 0.1;
                 }
-                for (; movieclip[1] > Microsoft.SmallBasic.Library.GraphicsWindow.Height; )
+                while (movieclip[1] > Microsoft.SmallBasic.Library.GraphicsWindow.Height)
                 {
                     movieclip[1] = movieclip[1] - 0.1;
                 }
